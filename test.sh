@@ -1,6 +1,9 @@
 #!/bin/bash
-# プログラムとテストをビルドし、Xvfb の上でテストを実行する
+# プログラムとテストをビルドし、Twitter の代役を起動して、Xvfb の上でテストを実行する
 set -e
 cd "$(dirname "$0")"
-export MONO_IOMAP=all
+out=$(mktemp -d)
+python3 stubs/twitter/server.py --port 18780 --user alice:secret > "$out/twitter.log" &
+trap "kill $!" EXIT
+export MONO_IOMAP=all TWITTER_API_ROOT=http://127.0.0.1:18780/ TWITTER_STUB_OUT="$out/twitter.log"
 xvfb-run -a dotnet test tests/Belvetra.Tests

@@ -26,7 +26,7 @@ namespace Belvetra.りすにんぐついったー
             twitterConnection.Initialize(
                 "YOUR_CONSUMER_KEY",
                 "YOUR_CONSUMER_SECRET",
-                "", "", "");
+                SettingsXml.Instance.accessToken, SettingsXml.Instance.accessTokenSecret, "");
 
             m_form = new MainForm();
             Application.Run(m_form);
