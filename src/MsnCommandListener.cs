@@ -41,7 +41,7 @@ public class MsnCommandListener : IDisposable
     /// </summary>
     public struct COPYDATASTRUCT
     {
-        public int dwData;
+        public IntPtr dwData;
         public int cbData;
         public IntPtr data;
     }
@@ -290,7 +290,7 @@ public class MsnCommandListener : IDisposable
                 DispatchMessage(ref m);
             }
         }
-        catch (ThreadAbortException) { }
+        catch (ThreadAbortException) { Thread.ResetAbort(); }
 
         //待ち受け終了ターン
         this.enable = false;

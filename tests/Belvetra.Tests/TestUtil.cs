@@ -1,3 +1,7 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using Belvetra.りすにんぐついったー;
 
@@ -17,6 +21,44 @@ namespace Belvetra.Tests
 			Program.twitterConnection.Initialize("YOUR_CONSUMER_KEY", "YOUR_CONSUMER_SECRET",
 				SettingsXml.Instance.accessToken, SettingsXml.Instance.accessTokenSecret, "");
 			return Program.twitterConnection;
+		}
+
+		/// <summary>
+		/// 認証ダイアログでサインインする
+		/// </summary>
+		public static void SignIn()
+		{
+			Connect();
+			using (var auth = new AuthForm())
+			{
+				auth.Show();
+				Find<TextBox>(auth, "textBoxUser").Text = User;
+				Find<TextBox>(auth, "textBoxPassword").Text = Password;
+				Find<Button>(auth, "buttonOK").PerformClick();
+			}
+		}
+
+		/// <summary>
+		/// プレーヤーの代わりに stubs/user32/send.py で通知を送る
+		/// </summary>
+		public static void Send(string text)
+		{
+			string send = Path.Combine(Environment.GetEnvironmentVariable("STUBS"), "user32", "send.py");
+			using (var process = Process.Start(new ProcessStartInfo("python3", "\"" + send + "\" MsnMsgrUIManager \"" + text + "\"") { UseShellExecute = false }))
+				process.WaitForExit();
+		}
+
+		/// <summary>
+		/// メッセージを処理しながら条件を待つ (5秒まで)
+		/// </summary>
+		public static bool WaitUntil(Func<bool> condition)
+		{
+			for (int i = 0; i < 100 && !condition(); i++)
+			{
+				Application.DoEvents();
+				Thread.Sleep(50);
+			}
+			return condition();
 		}
 
 		public static T Find<T>(Control parent, string name) where T : Control

@@ -13,18 +13,6 @@ namespace Belvetra.Tests
 	{
 		static readonly string AccessTokenUrl = TwitterConnectionOAuth.ApiRoot + "oauth/access_token";
 
-		static void SignIn()
-		{
-			Connect();
-			using (var auth = new AuthForm())
-			{
-				auth.Show();
-				Find<TextBox>(auth, "textBoxUser").Text = User;
-				Find<TextBox>(auth, "textBoxPassword").Text = Password;
-				Find<Button>(auth, "buttonOK").PerformClick();
-			}
-		}
-
 		static LogItem TweetFromForm(ListeningMusicChangedEventArgs music)
 		{
 			using (var form = new MainForm())

@@ -19,6 +19,11 @@ namespace Belvetra.りすにんぐついったー
 		/// </summary>
 		private ListeningMusicChangedEventArgs music = new ListeningMusicChangedEventArgs("", "", "");
 
+		/// <summary>
+		/// 曲の取得元 (無いときは null)
+		/// </summary>
+		private IMusicDataListener listener;
+
 		public MainForm()
 		{
 			InitializeComponent();
@@ -26,7 +31,42 @@ namespace Belvetra.りすにんぐついったー
 			this.Icon = notifyIcon1.Icon = Properties.Resources.mainIco;
 			this.Bounds = SettingsXml.Instance.bouds;
 			textBoxTemplate.Text = SettingsXml.Instance.template;
+			checkBoxAuto.Checked = SettingsXml.Instance.auto;
+			numericUpDownInterval.Value = SettingsXml.Instance.interval;
 			LogSettingsManager.Load();
+		}
+
+		private void MainForm_Load(object sender, EventArgs e)
+		{
+			// 取得元はハンドルができてから始める (イベントを Invoke するため)
+			comboBoxMode.SelectedIndex = (int)SettingsXml.Instance.get_mode;
+		}
+
+		/// <summary>
+		/// 前の取得元を破棄し、設定の取得元を始める
+		/// </summary>
+		private void StartListener()
+		{
+			if (listener != null)
+				listener.Dispose();
+			listener = null;
+
+			try
+			{
+				if (SettingsXml.Instance.get_mode == GetMode.iTunes)
+					listener = new iTunesListener();
+				else
+					listener = new MsnMusicListener();
+			}
+			catch (Exception e)
+			{
+				MessageBox.Show("曲の取得元を開始できませんでした。\n" + e.Message, "エラー",
+					MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				return;
+			}
+
+			listener.ListeningMusicChanged += listener_ListeningMusicChanged;
+			listener.Start();
 		}
 
 		/// <summary>
@@ -38,6 +78,14 @@ namespace Belvetra.りすにんぐついったー
 			{
 				music = e;
 				labelMusic.Text = string.Join(" / ", new[] { e.Title, e.Artist, e.Album }.Where(s => s != ""));
+
+				// 自動ツイートは曲が変わってから間隔が過ぎたときにする
+				timerAuto.Stop();
+				if (SettingsXml.Instance.auto && e.Title + e.Artist + e.Album != "")
+				{
+					timerAuto.Interval = (int)SettingsXml.Instance.interval * 1000;
+					timerAuto.Start();
+				}
 			});
 		}
 
@@ -96,6 +144,8 @@ namespace Belvetra.りすにんぐついったー
 			SettingsXml.Save();
 			LogSettingsManager.Save();
 			notifyIcon1.Visible = false;
+			if (listener != null)
+				listener.Dispose();
 		}
 
 		private void notifyIcon1_BalloonTipShown(object sender, EventArgs e)
@@ -111,6 +161,30 @@ namespace Belvetra.りすにんぐついったー
 		private void textBoxTemplate_TextChanged(object sender, EventArgs e)
 		{
 			SettingsXml.Instance.template = textBoxTemplate.Text;
+		}
+
+		private void comboBoxMode_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			SettingsXml.Instance.get_mode = (GetMode)comboBoxMode.SelectedIndex;
+			StartListener();
+		}
+
+		private void checkBoxAuto_CheckedChanged(object sender, EventArgs e)
+		{
+			SettingsXml.Instance.auto = checkBoxAuto.Checked;
+			if (!checkBoxAuto.Checked)
+				timerAuto.Stop();
+		}
+
+		private void numericUpDownInterval_ValueChanged(object sender, EventArgs e)
+		{
+			SettingsXml.Instance.interval = (uint)numericUpDownInterval.Value;
+		}
+
+		private void timerAuto_Tick(object sender, EventArgs e)
+		{
+			timerAuto.Stop();
+			Tweet(true);
 		}
 
 		private void buttonTweet_Click(object sender, EventArgs e)
