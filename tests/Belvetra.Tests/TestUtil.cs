@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Belvetra.りすにんぐついったー;
@@ -36,6 +37,22 @@ namespace Belvetra.Tests
 				Find<TextBox>(auth, "textBoxPassword").Text = Password;
 				Find<Button>(auth, "buttonOK").PerformClick();
 			}
+		}
+
+		/// <summary>
+		/// 曲を表示してツイートボタンを押し、ログの最後を返す
+		/// </summary>
+		public static LogItem TweetFromForm(ListeningMusicChangedEventArgs music)
+		{
+			using (var form = new MainForm())
+			{
+				form.Show();
+				form.listener_ListeningMusicChanged(null, music);
+				Application.DoEvents();
+				Find<Button>(form, "buttonTweet").PerformClick();
+				form.Close();
+			}
+			return LogSettingsManager.Log.Last();
 		}
 
 		/// <summary>

@@ -13,19 +13,6 @@ namespace Belvetra.Tests
 	{
 		static readonly string AccessTokenUrl = TwitterConnectionOAuth.ApiRoot + "oauth/access_token";
 
-		static LogItem TweetFromForm(ListeningMusicChangedEventArgs music)
-		{
-			using (var form = new MainForm())
-			{
-				form.Show();
-				form.listener_ListeningMusicChanged(null, music);
-				Application.DoEvents();
-				Find<Button>(form, "buttonTweet").PerformClick();
-				form.Close();
-			}
-			return LogSettingsManager.Log.Last();
-		}
-
 		[Fact]
 		public void 認証してツイートすると代役が受けたIDでログに残る()
 		{

@@ -39,6 +39,7 @@ namespace Belvetra.りすにんぐついったー
 			this.timerAuto = new System.Windows.Forms.Timer(this.components);
 			this.buttonTweet = new System.Windows.Forms.Button();
 			this.buttonAuth = new System.Windows.Forms.Button();
+			this.buttonLog = new System.Windows.Forms.Button();
 			this.buttonHelp = new System.Windows.Forms.Button();
 			((System.ComponentModel.ISupportInitialize)(this.numericUpDownInterval)).BeginInit();
 			this.SuspendLayout();
@@ -143,12 +144,22 @@ namespace Belvetra.りすにんぐついったー
 			this.buttonAuth.UseVisualStyleBackColor = true;
 			this.buttonAuth.Click += new System.EventHandler(this.buttonAuth_Click);
 			// 
+			// buttonLog
+			// 
+			this.buttonLog.Location = new System.Drawing.Point(180, 86);
+			this.buttonLog.Name = "buttonLog";
+			this.buttonLog.Size = new System.Drawing.Size(75, 23);
+			this.buttonLog.TabIndex = 7;
+			this.buttonLog.Text = "ログ";
+			this.buttonLog.UseVisualStyleBackColor = true;
+			this.buttonLog.Click += new System.EventHandler(this.buttonLog_Click);
+			// 
 			// buttonHelp
 			// 
 			this.buttonHelp.Location = new System.Drawing.Point(267, 86);
 			this.buttonHelp.Name = "buttonHelp";
 			this.buttonHelp.Size = new System.Drawing.Size(75, 23);
-			this.buttonHelp.TabIndex = 7;
+			this.buttonHelp.TabIndex = 8;
 			this.buttonHelp.Text = "ヘルプ";
 			this.buttonHelp.UseVisualStyleBackColor = true;
 			this.buttonHelp.Click += new System.EventHandler(this.buttonHelp_Click);
@@ -166,6 +177,7 @@ namespace Belvetra.りすにんぐついったー
 			this.Controls.Add(this.labelInterval);
 			this.Controls.Add(this.buttonTweet);
 			this.Controls.Add(this.buttonAuth);
+			this.Controls.Add(this.buttonLog);
 			this.Controls.Add(this.buttonHelp);
 			this.Name = "MainForm";
 			this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
@@ -190,6 +202,7 @@ namespace Belvetra.りすにんぐついったー
 		private System.Windows.Forms.Timer timerAuto;
 		private System.Windows.Forms.Button buttonTweet;
 		private System.Windows.Forms.Button buttonAuth;
+		private System.Windows.Forms.Button buttonLog;
 		private System.Windows.Forms.Button buttonHelp;
 	}
 }

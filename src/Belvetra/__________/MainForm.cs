@@ -24,6 +24,11 @@ namespace Belvetra.りすにんぐついったー
 		/// </summary>
 		private IMusicDataListener listener;
 
+		/// <summary>
+		/// 開いているログ (無いときは null)
+		/// </summary>
+		private LogForm logForm;
+
 		public MainForm()
 		{
 			InitializeComponent();
@@ -134,12 +139,17 @@ namespace Belvetra.りすにんぐついったー
 
 			log.DeleteBtn = log.Success;
 			LogSettingsManager.AddLog(log);
+			if (logForm != null && !logForm.IsDisposed)
+				logForm.ShowLog();
 			if (!log.Success)
 				notifyIcon1.ShowBalloonTip(0, "ツイートに失敗しました", error, ToolTipIcon.Error);
 		}
 
 		private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
 		{
+			// 開いているログは先に閉じて配置を書き戻させる
+			if (logForm != null && !logForm.IsDisposed)
+				logForm.Close();
 			SettingsXml.Instance.bouds = this.Bounds;
 			SettingsXml.Save();
 			LogSettingsManager.Save();
@@ -196,6 +206,14 @@ namespace Belvetra.りすにんぐついったー
 		{
 			using (var form = new AuthForm())
 				form.ShowDialog(this);
+		}
+
+		private void buttonLog_Click(object sender, EventArgs e)
+		{
+			if (logForm == null || logForm.IsDisposed)
+				logForm = new LogForm();
+			logForm.Show(this);
+			logForm.Activate();
 		}
 
 		private void buttonHelp_Click(object sender, EventArgs e)
