@@ -46,6 +46,18 @@ public class MsnCommandListener : IDisposable
         public IntPtr data;
     }
 
+    /// <summary>
+    /// MSG
+    /// </summary>
+    private struct MSG
+    {
+        public IntPtr hWnd;
+        public uint message;
+        public IntPtr wParam;
+        public IntPtr lParam;
+        public uint time;
+        public System.Drawing.Point pt;
+    }
 
     /// <summary>
     /// RegisterClassEx
@@ -86,7 +98,7 @@ public class MsnCommandListener : IDisposable
         CharSet = CharSet.Ansi,
         SetLastError = true)]
     private static extern bool GetMessage(
-        ref Message m,
+        ref MsnCommandListener.MSG m,
         IntPtr hWnd,
         uint wMsgFilterMin,
         uint wMsgFilterMax);
@@ -97,14 +109,14 @@ public class MsnCommandListener : IDisposable
     [DllImport("user32.dll",
         EntryPoint = "TranslateMessage")]
     private static extern bool TranslateMessage(
-        ref Message m);
+        ref MsnCommandListener.MSG m);
 
     /// <summary>
     /// DispatchMessage
     /// </summary>
     [DllImport("user32.dll",
         EntryPoint = "DispatchMessage")]
-    private static extern void DispatchMessage(ref Message m);
+    private static extern void DispatchMessage(ref MsnCommandListener.MSG m);
 
     /// <summary>
     /// DefWindowProc
@@ -116,6 +128,17 @@ public class MsnCommandListener : IDisposable
         uint msg,
         IntPtr wParam,
         IntPtr lParam);
+
+    /// <summary>
+    /// UnregisterClass
+    /// </summary>
+    [DllImport("user32.dll",
+        EntryPoint = "UnregisterClass",
+        CharSet = CharSet.Ansi,
+        SetLastError = true)]
+    private static extern bool UnregisterClass(
+        string lpClassName,
+        IntPtr hInstance);
 
     /// <summary>
     /// PostMessage
@@ -183,9 +206,9 @@ public class MsnCommandListener : IDisposable
     /// </exception>
     public void Start()
     {
-        // enable becomes true only once the loop thread has created its window, so a second Start
-        // called right after the first can still pass this check.
-        if (!this.enable)
+        // enable becomes true only once the loop thread has created its window, so a loop thread
+        // that is still alive also counts as running.
+        if (!this.enable && (this.app == null || !this.app.IsAlive))
         {
             this.app = new Thread(this.appLoop);
             this.app.Start();
@@ -281,7 +304,7 @@ public class MsnCommandListener : IDisposable
         try
         {
             //メッセージの無限Loop
-            Message m = new Message();
+            MsnCommandListener.MSG m = new MsnCommandListener.MSG();
             // GetMessage returns false on WM_QUIT and also, as nonzero -1 mapped to true, on
             // error; the loop only stops for WM_QUIT or an abort.
             while (GetMessage(ref m, this.hWnd, 0, 0))
@@ -374,10 +397,12 @@ public class MsnCommandListener : IDisposable
     /// </summary>
     public void Dispose()
     {
-        // hWnd is reset after destruction, so repeated Dispose calls do nothing.
+        // hWnd is reset after destruction, so repeated Dispose calls do nothing. The class is
+        // unregistered with the window so that a later Start can register it again.
         if (this.hWnd != IntPtr.Zero)
         {
             DestroyWindow(this.hWnd);
+            UnregisterClass("MsnMsgrUIManager", this.hInstance);
             this.hWnd = IntPtr.Zero;
         }
     }

@@ -29,8 +29,7 @@ typedef struct {
 	void *hIconSm;
 } WNDCLASSEXA;
 
-/* The fields of MSG that GetMessageA fills: the managed Message is smaller than MSG. */
-typedef struct { void *hwnd; uint32_t message; intptr_t wParam, lParam; } MSG;
+typedef struct { void *hwnd; uint32_t message; intptr_t wParam, lParam; uint32_t time; int32_t x, y; } MSG;
 
 typedef struct { uintptr_t dwData; uint32_t cbData; void *lpData; } COPYDATASTRUCT;
 
@@ -46,14 +45,24 @@ typedef struct {
 static struct { char name[64]; WNDPROC proc; } classes[16];
 static pthread_mutex_t lock = PTHREAD_MUTEX_INITIALIZER;
 
-/* Registering a class name again replaces its window procedure. */
+static int find_class(const char *name)
+{
+	for (int i = 0; i < 16; i++)
+		if (classes[i].proc && !strcmp(classes[i].name, name))
+			return i;
+	return -1;
+}
+
+/* A class name that is registered already is refused, as on Windows. */
 void *RegisterClassEx(const WNDCLASSEXA *wc)
 {
 	int i = 0;
 	if (wc->cbSize != sizeof *wc || strlen(wc->lpszClassName) >= sizeof classes[0].name)
 		return NULL;
 	pthread_mutex_lock(&lock);
-	while (i < 16 && classes[i].proc && strcmp(classes[i].name, wc->lpszClassName))
+	if (find_class(wc->lpszClassName) >= 0)
+		i = 16;
+	while (i < 16 && classes[i].proc)
 		i++;
 	if (i < 16) {
 		strcpy(classes[i].name, wc->lpszClassName);
@@ -61,6 +70,16 @@ void *RegisterClassEx(const WNDCLASSEXA *wc)
 	}
 	pthread_mutex_unlock(&lock);
 	return i < 16 ? (void *)(intptr_t)(i + 1) : NULL;
+}
+
+int UnregisterClass(const char *className, void *instance)
+{
+	pthread_mutex_lock(&lock);
+	int i = find_class(className);
+	if (i >= 0)
+		classes[i].proc = NULL;
+	pthread_mutex_unlock(&lock);
+	return i >= 0;
 }
 
 void *CreateWindowEx(uint32_t exStyle, const char *className, const char *windowName, uint32_t style,
@@ -98,8 +117,7 @@ int GetMessageA(MSG *m, void *hwnd, uint32_t min, uint32_t max)
 	WINDOW *w = hwnd;
 	struct pollfd fds[2] = { { w->wake[0], POLLIN, 0 }, { w->sock, POLLIN, 0 } };
 	int ready;
-	m->hwnd = w;
-	m->message = WM_NULL;
+	*m = (MSG){ w, WM_NULL };
 	pthread_mutex_lock(&lock);
 	w->polling = !w->destroyed;
 	pthread_mutex_unlock(&lock);

@@ -26,6 +26,9 @@ namespace Belvetra.りすにんぐついったー
             
 		}
 
+        // Elapsed runs on the thread pool and does not wait for the previous tick, so ticks take
+        // turns on old.
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         void timer_Elapsed(object sender, ElapsedEventArgs e)
         {
             // Declared outside the try so the finally block can release whatever COM track was
@@ -34,12 +37,12 @@ namespace Belvetra.りすにんぐついったー
             try
             {
                 track = iTunes.CurrentTrack;
-                // With nothing playing, blanks are raised on every tick rather than once, because
-                // this path skips the comparison with old.
+                // With nothing playing, blanks are raised once, when the last report was not blank.
                 if (track == null)
                 {
                     var m = new ListeningMusicChangedEventArgs("", "", "");
-                    OnListeningMusicChanged(m);
+                    if (old == null || old.Title != "" || old.Artist != "" || old.Album != "")
+                        OnListeningMusicChanged(m);
                     old = m;
                     return;
                 }
