@@ -88,9 +88,9 @@ void *CreateWindowEx(uint32_t exStyle, const char *className, const char *window
 	const char *dir = getenv("USER32_STUB_DIR");
 	WINDOW *w = calloc(1, sizeof *w);
 	struct stat st;
-	for (int i = 0; i < 16 && !w->proc; i++)
-		if (classes[i].proc && !strcmp(classes[i].name, className))
-			w->proc = classes[i].proc;
+	int c = find_class(className);
+	if (c >= 0)
+		w->proc = classes[c].proc;
 	w->addr.sun_family = AF_UNIX;
 	snprintf(w->addr.sun_path, sizeof w->addr.sun_path, "%s/%s", dir ? dir : "/tmp", className);
 	unlink(w->addr.sun_path);
