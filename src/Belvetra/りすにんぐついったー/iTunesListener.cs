@@ -37,17 +37,14 @@ namespace Belvetra.りすにんぐついったー
             try
             {
                 track = iTunes.CurrentTrack;
-                // With nothing playing, blanks are raised once, when the last report was not blank.
-                if (track == null)
+                // With nothing playing the song is blank, so blanks are raised once, like any change.
+                string title = "", artist = "", album = "";
+                if (track != null)
                 {
-                    var m = new ListeningMusicChangedEventArgs("", "", "");
-                    if (old == null || old.Title != "" || old.Artist != "" || old.Album != "")
-                        OnListeningMusicChanged(m);
-                    old = m;
-                    return;
+                    title = track.Name;
+                    artist = track.Artist;
+                    album = track.Album;
                 }
-
-                string title = track.Name, artist = track.Artist, album = track.Album;
 
                 if (old == null || (old.Title != title) || (old.Artist != artist) || (old.Album != album))
                 {
