@@ -402,7 +402,7 @@ public class MsnCommandListener : IDisposable
         if (this.hWnd != IntPtr.Zero)
         {
             DestroyWindow(this.hWnd);
-            UnregisterClass("MsnMsgrUIManager", this.hInstance);
+            UnregisterClass(this.wcex.lpszClassName, this.hInstance);
             this.hWnd = IntPtr.Zero;
         }
     }
